@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Holds no data or behaviour.
+	/// </summary>
+	public class Passenger
+	{
+		public Passenger ()
+		{
+		}
+	}
+}
