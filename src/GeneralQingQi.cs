@@ -934,6 +934,16 @@ public class GeneralQingQi : MonoBehaviour {
 						}
 						
 			     	}
+			     	
+			     	// QL15 is the last level, so it pays the fare but unlocks nothing.
+			     	if (Application.loadedLevelName == "QL15") 
+		            {
+		              	if(!Once)
+		              	{
+						PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + total);
+		              Once = true;
+						}
+			     	}
 		              
 		              #endregion
 				}

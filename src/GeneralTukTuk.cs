@@ -504,8 +504,7 @@ public class GeneralTukTuk : MonoBehaviour
 				if(Application.loadedLevelName == "CreateScenes")
 				{
 					// The elapsed time is the per-scene reference time minus the time remaining.
-					// These reference values differ from the starting timers in Start for several
-					// scenes, such as TL5 (500 vs 180) and TL14 (120 vs 800).
+					// Each reference equals the starting timer that Start sets for that scene.
 					_Time = 500.0f - GamePlayTimer;
 				}
 				
@@ -531,47 +530,47 @@ public class GeneralTukTuk : MonoBehaviour
 				}
 				if(Application.loadedLevelName == "TL5")
 				{
-					_Time = 500.0f - GamePlayTimer;
+					_Time = 180.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL6")
 				{
-					_Time = 270.0f - GamePlayTimer;
+					_Time = 180.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL7")
 				{
-					_Time = 300.0f - GamePlayTimer;
+					_Time = 180.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL8")
 				{
-					_Time = 300.0f - GamePlayTimer;
+					_Time = 180.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL9")
 				{
-					_Time = 270.0f - GamePlayTimer;
+					_Time = 240.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL10")
 				{
-					_Time = 420.0f - GamePlayTimer;
+					_Time = 210.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL11")
 				{
-					_Time = 210.0f - GamePlayTimer;
+					_Time = 180.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL12")
 				{
-					_Time = 180.0f - GamePlayTimer;
+					_Time = 150.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL13")
 				{
-					_Time = 150.0f - GamePlayTimer;
+					_Time = 120.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL14")
 				{
-					_Time = 120.0f - GamePlayTimer;
+					_Time = 800.0f - GamePlayTimer;
 				}
 				if(Application.loadedLevelName == "TL15")
 				{
-					_Time = 800.0f - GamePlayTimer;
+					_Time = 300.0f - GamePlayTimer;
 				}
 				
 				

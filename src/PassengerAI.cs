@@ -118,6 +118,7 @@ public class PassengerAI : MonoBehaviour {
 		if(sam.gameObject.tag == "Point")
 		{
 			onBoard = true;
+			GeneralQingQi._OnBoard = true;
 			// Parks the passenger at the world origin with its collider off, so it is out of sight
 			// and cannot trigger the point again until it is dropped off.
 			gameObject.transform.position = new Vector3(0f,0f,0f);

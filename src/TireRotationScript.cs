@@ -16,12 +16,6 @@ public class TireRotationScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (_isStop)
-        {
-            gameObject.GetComponent<TireRotationScript>().enabled = false;
-        }
-
-
         if (!_isStop)
         {
             gameObject.GetComponent<TireRotationScript>().enabled = true;

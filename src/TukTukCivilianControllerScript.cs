@@ -56,6 +56,7 @@ public class TukTukCivilianControllerScript : MonoBehaviour
 			// The waiting passenger is deactivated before being reparented to the vehicle, so it
 			// travels with the vehicle while unseen. The drop-off script later detaches it again.
 			gameObject.SetActive(false);
+			GeneralTukTuk._OnBoard = true;
 			
 			gameObject.transform.parent = Rickshaw.transform;
 			

@@ -24,7 +24,7 @@ public class _TukTuk : MonoBehaviour
     {
 
         tukTukcounter = 0;
-        selectedTukTuk = 0;
+        MainScript.selectedTukTuk = selectedTukTuk = 0;
         // The error timer counts Time.deltaTime, so it only runs down while timeScale is above
         // zero.
         Time.timeScale = 1f;
@@ -150,8 +150,8 @@ public class _TukTuk : MonoBehaviour
                     // Example: 300 cash becomes 200 and is saved at once.
                     cash -= 100;
                     PlayerPrefs.SetInt("CASH", cash);
-                    PlayerPrefs.SetInt("CAR2", 1);
-                    selectedTukTuk = 1;
+                    PlayerPrefs.SetInt("TUKTUK1", 1);
+                    MainScript.selectedTukTuk = selectedTukTuk = 0;
                 }
                 else
                 {
@@ -162,7 +162,7 @@ public class _TukTuk : MonoBehaviour
             }
             else
             {
-                selectedTukTuk = 0;
+                MainScript.selectedTukTuk = selectedTukTuk = 0;
             }
         }
 
@@ -175,8 +175,8 @@ public class _TukTuk : MonoBehaviour
                 {
                     cash -= 100;
                     PlayerPrefs.SetInt("CASH", cash);
-                    PlayerPrefs.SetInt("CAR2", 1);
-                    selectedTukTuk = 1;
+                    PlayerPrefs.SetInt("TUKTUK2", 1);
+                    MainScript.selectedTukTuk = selectedTukTuk = 1;
                 }
                 else
                 {
@@ -187,7 +187,7 @@ public class _TukTuk : MonoBehaviour
             }
             else
             {
-                selectedTukTuk = 1;
+                MainScript.selectedTukTuk = selectedTukTuk = 1;
             }
         }
 
@@ -200,8 +200,8 @@ public class _TukTuk : MonoBehaviour
                 {
                     cash -= 250;
                     PlayerPrefs.SetInt("CASH", cash);
-                    PlayerPrefs.SetInt("CAR3", 1);
-                    selectedTukTuk = 2;
+                    PlayerPrefs.SetInt("TUKTUK3", 1);
+                    MainScript.selectedTukTuk = selectedTukTuk = 2;
                 }
                 else
                 {
@@ -212,7 +212,7 @@ public class _TukTuk : MonoBehaviour
 
             else
             {
-                selectedTukTuk = 2;
+                MainScript.selectedTukTuk = selectedTukTuk = 2;
             }
         }
     }
