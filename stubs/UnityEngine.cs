@@ -433,7 +433,7 @@ namespace UnityEngine
 				}
 			}
 			foreach (var b in Behaviours.ToList ()) {
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy && Behaviours.Contains (b)) {
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) {
 					Call (b, "Update");
 				}
 			}
