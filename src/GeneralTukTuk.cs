@@ -504,7 +504,7 @@ public class GeneralTukTuk : MonoBehaviour
 				if(Application.loadedLevelName == "CreateScenes")
 				{
 					// The elapsed time is the per-scene reference time minus the time remaining.
-					// Each reference equals the starting timer that Start sets for that scene.
+					// For TL1-TL15 each reference equals the starting timer that Start sets.
 					_Time = 500.0f - GamePlayTimer;
 				}
 				
