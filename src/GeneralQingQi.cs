@@ -461,6 +461,7 @@ public class GeneralQingQi : MonoBehaviour {
 					mainPanel.PlayForward();
 					
 					_OnBoard = false;
+					boardingTimer = 5f;
 				}
 			}
 			
@@ -974,9 +975,8 @@ public class GeneralQingQi : MonoBehaviour {
 			}
 			
 			
-			// Runs after the game-over block, so the saved SOUND setting wins over the pause above
-			// on the same frame.
-			if(PlayerPrefs.GetInt("SOUND") == 0)
+			// Runs after the game-over block; sound on does not undo the game-over pause above.
+			if(PlayerPrefs.GetInt("SOUND") == 0 && !_gameOver)
 			{
 				AudioListener.pause = false;
 			}

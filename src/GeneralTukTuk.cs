@@ -756,8 +756,6 @@ public class GeneralTukTuk : MonoBehaviour
 			if(_gameOverTimer > 0)
 			{
 				_gameOverTimer -= Time.deltaTime;
-				// The audio pause set here is overridden a few lines later by the SOUND
-				// preference, so with sound on it does not stay paused.
 				AudioListener.pause = true;
 				
 				rccCanvas.enabled = false;
@@ -772,8 +770,8 @@ public class GeneralTukTuk : MonoBehaviour
 		}
 		
 		// Runs last, so the saved SOUND setting decides whether audio is paused at the end of
-		// every frame.
-		if(PlayerPrefs.GetInt("SOUND") == 0)
+		// every frame, but sound on does not undo the game-over pause.
+		if(PlayerPrefs.GetInt("SOUND") == 0 && !_gameOver)
 		{
 			AudioListener.pause = false;
 		}

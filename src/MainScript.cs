@@ -118,7 +118,10 @@ public class MainScript : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		PlayerPrefs.SetInt ("CASH", 5000);
+		// A new player starts with 5000; a saved balance is kept.
+		if (!PlayerPrefs.HasKey ("CASH")) {
+			PlayerPrefs.SetInt ("CASH", 5000);
+		}
 		// Resets timeScale in case the previous scene left the game paused.
 		Time.timeScale = 1;
 
@@ -668,7 +671,7 @@ public class MainScript : MonoBehaviour
 					cash -= 1000;
 					PlayerPrefs.SetInt ("CASH", cash);
 					PlayerPrefs.SetInt ("TUKTUK1", 1);
-					selectedTukTuk = 1;
+					selectedTukTuk = 0;
 				} else {
 					errorLabel.enabled = true;
 					errorLabel.text = "Not Enough Cash";

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Activates the station at index next every frame; RickshawArrivedScript advances next, so it must
-/// stay below the array length.
+/// Activates the station at index next every frame; RickshawArrivedScript advances next, and once it
+/// passes the last station none is activated.
 /// </summary>
 public class QingQiRickshawScript : MonoBehaviour {
 	
@@ -22,6 +22,7 @@ public class QingQiRickshawScript : MonoBehaviour {
 	void Update ()
 	{
 		
+		if(next < stations.Length)
 		stations[next].SetActive(true);
 		
 		

@@ -44,7 +44,8 @@ public class RickshawScript : MonoBehaviour
 		
 		PlayerPrefs.SetFloat("FUEL", fuel);
 		
-		if(healthBar.fillAmount == 0)
+		// Under half a hit left reads as empty: 100 hits of 0.01 leave a float residue above 0.
+		if(healthBar.fillAmount < 0.005f)
 		{
 			GeneralTukTuk._gameOver = true;
 			gameOverReasonOne.text = "Crashed";

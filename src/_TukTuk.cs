@@ -63,7 +63,7 @@ public class _TukTuk : MonoBehaviour
             cameraTukTuk2.SetActive(false);
             cameraTukTuk3.SetActive(false);
 
-            previousButton.enabled = true;
+            previousButton.enabled = false;
             nextButton.enabled = true;
             tukTukName.text = "1978 Sakoda";
 

@@ -15,6 +15,7 @@ public class GarageTests : Game
 	public void ABoughtTukTukTurnsSelectAndIsTheOneATukTukLevelPaints ()
 	{
 		MainScript.selectedTukTuk = 2;
+		Assert.Equal ((false, true), (garage.previousButton.enabled, garage.nextButton.enabled));
 		garage.SelectTukTukButton ();
 		Host.Frame ();
 		Assert.Equal (("4900", "SELECT", 0), (garage.cashLabel.text, garage.unlockLabel.text, MainScript.selectedTukTuk));

@@ -29,8 +29,9 @@ public class MenuTests : Game
 		Assert.Equal (0.75f, menu.soundSlider.value);
 
 		menu.soundSlider.value = 0.4f;
+		PlayerPrefs.SetInt ("CASH", 167);
 		Host.Load ("MainMenu");
-		Assert.Equal (0.4f, Find<MainScript> ().soundSlider.value);
+		Assert.Equal ((0.4f, "167"), (Find<MainScript> ().soundSlider.value, Find<MainScript> ().cashLabelTukTuk.text));
 	}
 
 	[Fact]

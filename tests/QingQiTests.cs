@@ -103,6 +103,17 @@ public class QingQiTests : Game
 	}
 
 	[Fact]
+	public void StoppingAtTheLastStationLeavesNoStationToActivate ()
+	{
+		Play ("QL1");
+		foreach (var station in route.stations) {
+			StopAt (station);
+		}
+		Host.Frame ();
+		Assert.Equal (route.stations.Length, route.next);
+	}
+
+	[Fact]
 	public void APassengerRidesSeatedAndIsCountedOnceAndRemovedAfterDropOff ()
 	{
 		Play ("QL2");
