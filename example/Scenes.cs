@@ -154,9 +154,8 @@ public static class Scenes
 		}
 		var rickshaw = GameObject.FindGameObjectWithTag ("Player");
 		var route = rickshaw.AddComponent<QingQiRickshawScript> ();
-		// Five passengers ride one after another from station p to station p + 1, and the
-		// station after the last arrival keeps next inside the array.
-		route.stations = new GameObject[Passengers.Length + 2];
+		// Five passengers ride one after another from station p to station p + 1.
+		route.stations = new GameObject[Passengers.Length + 1];
 		GameObject.FindGameObjectWithTag ("Point").AddComponent<RickshawHandlerScript> ().Passenger = new GameObject[Passengers.Length];
 		foreach (var name in Passengers) {
 			New (name + "Seated", name, rickshaw);
