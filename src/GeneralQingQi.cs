@@ -157,14 +157,14 @@ public class GeneralQingQi : MonoBehaviour {
 		{
 			
 			GamePlayTimer = 5000f;
-			passengerCounter = 1;
+			passengerGoal = 1;
 		}
 		
 		if (Application.loadedLevelName == "QL1") 
 		{
 			
 			GamePlayTimer = 120f;
-			passengerCounter = 1;
+			passengerGoal = 1;
 		}
 		
 		
@@ -172,7 +172,7 @@ public class GeneralQingQi : MonoBehaviour {
 		{
 			GamePlayTimer = 150f;
 			
-			passengerCounter = 2;
+			passengerGoal = 2;
 		}
 		
 		
@@ -180,70 +180,70 @@ public class GeneralQingQi : MonoBehaviour {
 		{
 			GamePlayTimer = 180f;
 			
-			passengerCounter = 3;
+			passengerGoal = 3;
 		}
 		
 		if (Application.loadedLevelName == "QL4") 
 		{
 			GamePlayTimer = 210f;
-			passengerCounter = 4;
+			passengerGoal = 4;
 		}
 		
 		if (Application.loadedLevelName == "QL5") 
 			{
 				GamePlayTimer = 240f;
-				passengerCounter = 5;
+				passengerGoal = 5;
 			}
 			
 		if (Application.loadedLevelName == "QL6") 
 			{
 				GamePlayTimer = 270f;
-				passengerCounter = 5;
+				passengerGoal = 5;
 			}
 		if (Application.loadedLevelName == "QL7") 
 			{
 				GamePlayTimer = 300f;
-				passengerCounter = 4;
+				passengerGoal = 4;
 			}
 		if (Application.loadedLevelName == "QL8") 
 			{
 				GamePlayTimer = 300f;
-				passengerCounter = 3;
+				passengerGoal = 3;
 			}
 		if (Application.loadedLevelName == "QL9") 
 			{
 				GamePlayTimer = 270f;
-				passengerCounter = 2;
+				passengerGoal = 2;
 			}
 		if (Application.loadedLevelName == "QL10") 
 			{
 				GamePlayTimer = 240f;
-				passengerCounter = 1;
+				passengerGoal = 1;
 			}
 		if (Application.loadedLevelName == "QL11") 
 			{
 				GamePlayTimer = 210f;
-				passengerCounter = 3;
+				passengerGoal = 3;
 			}
 		if (Application.loadedLevelName == "QL12") 
 			{
 				GamePlayTimer = 180f;
-				passengerCounter = 4;
+				passengerGoal = 4;
 			}
 		if (Application.loadedLevelName == "QL13") 
 			{
 				GamePlayTimer = 150f;
-				passengerCounter = 5;
+				passengerGoal = 5;
 			}
 		if (Application.loadedLevelName == "QL14") 
 			{
 				GamePlayTimer = 120f;
-				passengerCounter = 5;
+				passengerGoal = 5;
 			}
 		if (Application.loadedLevelName == "QL15") 
 			{
 				GamePlayTimer = 300f;
-				passengerCounter = 4;
+				passengerGoal = 4;
 			}
 	}
 	
@@ -262,7 +262,7 @@ public class GeneralQingQi : MonoBehaviour {
 	}
 	
 	public static int passengerCounters = 0;
-	int passengerCounter;
+	int passengerGoal;
 	
 	public GameObject MainCamera;
 	public GameObject SecondryCamera;
@@ -426,12 +426,12 @@ public class GeneralQingQi : MonoBehaviour {
 				gameOverReasonTwo.text = "Fuel tank is empty.";
 			}
 			  
-			  passengersRemainingLabel.text = ((passengerCounter - passengerCounters)).ToString();
+			  passengersRemainingLabel.text = ((passengerGoal - passengerCounters)).ToString();
 			  
 			  
 			  // Completion needs the static count to equal the goal exactly; a count that skips
 			  // past it never completes the level.
-			  if(passengerCounters == passengerCounter)
+			  if(passengerCounters == passengerGoal)
 			  {
 			  	_gameComplete = true;
 			  }
