@@ -426,7 +426,7 @@ public class GeneralQingQi : MonoBehaviour {
 				gameOverReasonTwo.text = "Fuel tank is empty.";
 			}
 			  
-			  passengersRemainingLabel.text = ((passengerGoal - passengerCounters)).ToString();
+			  passengersRemainingLabel.text = (passengerGoal - passengerCounters).ToString();
 			  
 			  
 			  // Completion needs the static count to equal the goal exactly; a count that skips
@@ -473,10 +473,9 @@ public class GeneralQingQi : MonoBehaviour {
 				GamePlayTimer -= Time.deltaTime;
 				
 				// Example: 125.4 seconds left shows as "2 : 05".
-				float minutes = Mathf.Floor (GamePlayTimer / 60);
-				Minutes = minutes;
+				Minutes = Mathf.Floor (GamePlayTimer / 60);
 				
-				Seconds = (GamePlayTimer % 60);
+				Seconds = GamePlayTimer % 60;
 				
 				// Keeps the seconds field at 59 so the display never shows 60.
 				if(Seconds > 59){Seconds = 59;}

@@ -59,7 +59,7 @@ public class RickshawScript : MonoBehaviour
 		}
 		// The bar is overwritten from health every frame, so the 0.01 set just above never stays
 		// visible.
-		healthBar.fillAmount = health / 1.0f;
+		healthBar.fillAmount = health;
 		
 		
 		if(!isFinished)
@@ -71,7 +71,7 @@ public class RickshawScript : MonoBehaviour
 				distance += 0.1f;
 				
 				PlayerPrefs.SetFloat("SESSIONDISTANCECOVERED", distance);
-				PlayerPrefs.SetFloat("TOTALDISTANCECOVERED", (PlayerPrefs.GetFloat("TOTALDISTANCECOVERED")) + 0.1f);
+				PlayerPrefs.SetFloat("TOTALDISTANCECOVERED", PlayerPrefs.GetFloat("TOTALDISTANCECOVERED") + 0.1f);
 			}
 			
 		}
@@ -102,7 +102,7 @@ public class RickshawScript : MonoBehaviour
 			// bar reaches 0 and the run ends as crashed.
 			health -= 0.01f;
 			decrement = 0.01f;
-			healthBar.fillAmount = health / 1.0f;
+			healthBar.fillAmount = health;
 		}
 	}
 	
