@@ -113,9 +113,9 @@ public class PassengerAI : MonoBehaviour {
 	
 	private bool once = false;
 	
-	void OnTriggerEnter(Collider sam)
+	void OnTriggerEnter(Collider col)
 	{
-		if(sam.gameObject.tag == "Point")
+		if(col.gameObject.tag == "Point")
 		{
 			onBoard = true;
 			GeneralQingQi._OnBoard = true;

@@ -92,11 +92,11 @@ public class RickshawScript : MonoBehaviour
 	 */
 	 
 	 // Applies changes to health and decrement after collision with any objects
-	private void OnCollisionEnter(Collision Objects)
+	private void OnCollisionEnter(Collision collision)
 	{
 		Debug.Log("Collision Detected");
 		
-		if(Objects.gameObject.tag == "Objects")
+		if(collision.gameObject.tag == "Objects")
 		{
 			// Each hit on an "Objects"-tagged collider removes 1% of health. After 100 hits the
 			// bar reaches 0 and the run ends as crashed.
