@@ -9,7 +9,6 @@ public class RickshawHandlerScript : MonoBehaviour
 {
 
     public GameObject[] Passenger;
-    string temp;
     public static bool of;
     /// <summary>
     /// FindGameObjectWithTag only finds active objects, so the lookup runs here, before Start hides
@@ -41,24 +40,22 @@ public class RickshawHandlerScript : MonoBehaviour
         // A PassengerData name outside the five cases is ignored.
         if (col.gameObject.CompareTag("Pass"))
         {
-            temp = col.gameObject.GetComponent<PassengerData>().Name;
-
-            switch (temp)
+            switch (col.gameObject.GetComponent<PassengerData>().Name)
             {
                 case "Awais":
-                    Passenger[0].gameObject.SetActive(true);
+                    Passenger[0].SetActive(true);
                     break;
                 case "Maria":
-                    Passenger[1].gameObject.SetActive(true);
+                    Passenger[1].SetActive(true);
                     break;
                 case "Mechanic":
-                    Passenger[2].gameObject.SetActive(true);
+                    Passenger[2].SetActive(true);
                     break;
                 case "Karl":
-                    Passenger[3].gameObject.SetActive(true);
+                    Passenger[3].SetActive(true);
                     break;
                 case "Aftab":
-                    Passenger[4].gameObject.SetActive(true);
+                    Passenger[4].SetActive(true);
                     break;
             }
         }
@@ -72,19 +69,19 @@ public class RickshawHandlerScript : MonoBehaviour
         {
 
             case "Awais":
-                Passenger[0].gameObject.SetActive(false);
+                Passenger[0].SetActive(false);
                 break;
             case "Maria":
-                Passenger[1].gameObject.SetActive(false);
+                Passenger[1].SetActive(false);
                 break;
             case "Mechanic":
-                Passenger[2].gameObject.SetActive(false);
+                Passenger[2].SetActive(false);
                 break;
             case "Karl":
-                Passenger[3].gameObject.SetActive(false);
+                Passenger[3].SetActive(false);
                 break;
             case "Aftab":
-                Passenger[4].gameObject.SetActive(false);
+                Passenger[4].SetActive(false);
                 break;
 
         }
